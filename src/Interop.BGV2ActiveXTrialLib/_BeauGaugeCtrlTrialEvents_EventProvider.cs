@@ -1,0 +1,117 @@
+using System;
+using System.Collections;
+using System.Runtime.InteropServices;
+using System.Runtime.InteropServices.ComTypes;
+
+namespace BGV2ActiveXTrialLib
+{
+    internal sealed class _BeauGaugeCtrlTrialEvents_EventProvider :_BeauGaugeCtrlTrialEvents_Event, IDisposable
+    {
+        private IConnectionPointContainer m_ConnectionPointContainer;
+        private ArrayList m_aEventSinkHelpers;
+        private IConnectionPoint m_ConnectionPoint;
+
+        private void Init()
+        {
+            IConnectionPoint tmp = null;
+            Guid gEmpty = new Guid(new byte[] {0xD1,0xC7,0x6B,0x1F,0xA6,0x80,0xE8,0x44,0xB5,0x96,0x3B,0xA4,0x4D,0x52,0xCD,0x10});
+            m_ConnectionPointContainer.FindConnectionPoint(ref gEmpty,out tmp);
+            m_ConnectionPoint = (IConnectionPoint)tmp;
+            m_aEventSinkHelpers = new ArrayList();
+        }
+
+        public void add_ValueChanged(_BeauGaugeCtrlTrialEvents_ValueChangedEventHandler Handler)
+        {
+            lock(this)
+            {
+                if(null == m_ConnectionPoint) Init();
+                _BeauGaugeCtrlTrialEvents_SinkHelper sinkHelper = new _BeauGaugeCtrlTrialEvents_SinkHelper();
+                int cookie = 0;
+                m_ConnectionPoint.Advise(sinkHelper,out cookie);
+                sinkHelper.m_dwCookie = cookie;
+                sinkHelper.m_ValueChangedDelegate = Handler;
+                m_aEventSinkHelpers.Add(sinkHelper);
+            }
+        }
+
+        public void remove_ValueChanged(_BeauGaugeCtrlTrialEvents_ValueChangedEventHandler Handler)
+        {
+            lock(this)
+            {
+                if(null == m_aEventSinkHelpers) return;
+                int helperCount = (int)m_aEventSinkHelpers.Count;
+
+                for(int i =0; i < helperCount; i++)
+                {
+                    _BeauGaugeCtrlTrialEvents_SinkHelper sinkHelper;
+                    sinkHelper =(_BeauGaugeCtrlTrialEvents_SinkHelper)m_aEventSinkHelpers[i];
+                    if(((null != sinkHelper.m_ValueChangedDelegate) && (sinkHelper.m_ValueChangedDelegate.Equals(Handler))))
+                        {
+                            m_aEventSinkHelpers.RemoveAt(i);
+                            m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+                            
+                            if(1< helperCount) break;
+
+                            Marshal.ReleaseComObject(m_ConnectionPoint);
+                            m_ConnectionPoint =null;
+                            m_aEventSinkHelpers =null;
+                            break;
+                        }
+                }
+            }
+        }
+
+        public void add_RightClicked(_BeauGaugeCtrlTrialEvents_RightClickedEventHandler Handler)
+        {
+            lock(this)
+            {
+                if(null == m_ConnectionPoint) Init();
+                _BeauGaugeCtrlTrialEvents_SinkHelper sinkHelper = new _BeauGaugeCtrlTrialEvents_SinkHelper();
+                int cookie = 0;
+                m_ConnectionPoint.Advise(sinkHelper,out cookie);
+                sinkHelper.m_dwCookie = cookie;
+                sinkHelper.m_RightClickedDelegate = Handler;
+                m_aEventSinkHelpers.Add(sinkHelper);
+            }
+        }
+
+        public void remove_RightClicked(_BeauGaugeCtrlTrialEvents_RightClickedEventHandler Handler)
+        {
+            lock(this)
+            {
+                if(null == m_aEventSinkHelpers) return;
+                int helperCount = (int)m_aEventSinkHelpers.Count;
+
+                for(int i =0; i < helperCount; i++)
+                {
+                    _BeauGaugeCtrlTrialEvents_SinkHelper sinkHelper;
+                    sinkHelper =(_BeauGaugeCtrlTrialEvents_SinkHelper)m_aEventSinkHelpers[i];
+                    if(((null != sinkHelper.m_RightClickedDelegate) && (sinkHelper.m_RightClickedDelegate.Equals(Handler))))
+                        {
+                            m_aEventSinkHelpers.RemoveAt(i);
+                            m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+                            
+                            if(1< helperCount) break;
+
+                            Marshal.ReleaseComObject(m_ConnectionPoint);
+                            m_ConnectionPoint =null;
+                            m_aEventSinkHelpers =null;
+                            break;
+                        }
+                }
+            }
+        }
+
+        public _BeauGaugeCtrlTrialEvents_EventProvider(Object ConnectionPointContainer)
+        {
+            m_ConnectionPointContainer = (IConnectionPointContainer)ConnectionPointContainer;
+        }
+
+        public void Dispose()
+        {
+            Finalize();
+            GC.SuppressFinalize(this);
+        }
+    
+    }
+}
