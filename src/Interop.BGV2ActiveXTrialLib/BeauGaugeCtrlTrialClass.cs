@@ -62,5 +62,9 @@ namespace BGV2ActiveXTrialLib
         [DispId(14)]
         [MethodImplAttribute(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         public virtual extern int SetFillColor([MarshalAs(UnmanagedType.BStr)] string sName, int nA1, int nR1, int nG1, int nB1, int nA2, int nR2, int nG2, int nB2);
+
+        public virtual extern event _BeauGaugeCtrlTrialEvents_ValueChangedEventHandler ValueChanged;
+
+        public virtual extern event _BeauGaugeCtrlTrialEvents_RightClickedEventHandler RightClicked;
     }
 }

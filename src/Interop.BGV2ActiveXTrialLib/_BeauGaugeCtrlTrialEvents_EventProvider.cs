@@ -112,6 +112,32 @@ namespace BGV2ActiveXTrialLib
             Finalize();
             GC.SuppressFinalize(this);
         }
+
+        public void Finalize()
+        {
+            lock(this)
+            {
+                if(null == m_ConnectionPoint) return;
+                foreach(_BeauGaugeCtrlTrialEvents_SinkHelper sinkHelper in m_aEventSinkHelpers)
+                    m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+
+                Marshal.ReleaseComObject(m_ConnectionPoint);
+                m_ConnectionPoint =null;
+                m_aEventSinkHelpers =null;
+            }
+        }
+
+        event _BeauGaugeCtrlTrialEvents_ValueChangedEventHandler _BeauGaugeCtrlTrialEvents_Event.ValueChanged
+        {
+            add { add_ValueChanged(value); }
+            remove { remove_ValueChanged(value); }
+        }
+
+        event _BeauGaugeCtrlTrialEvents_RightClickedEventHandler _BeauGaugeCtrlTrialEvents_Event.RightClicked
+        {
+            add { add_RightClicked(value); }
+            remove { remove_RightClicked(value); }
+        }
     
     }
 }
