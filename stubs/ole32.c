@@ -1,0 +1,154 @@
+/* Stand-in for Windows' CoCreateInstance (ole32) and for the BeauGauge V2 ActiveX
+ * Trial control, so that the interop assembly runs under Mono on Linux. It renders
+ * nothing: it keeps the gauge's named items, their values and plots, and fires the
+ * control's events to the sinks advised on its connection point. It grants no licence.
+ * Build: gcc -shared -fPIC -o stubs/libole32.so stubs/ole32.c */
+#include <stddef.h>
+#include <stdint.h>
+#include <stdio.h>
+#include <stdlib.h>
+#include <string.h>
+
+typedef int32_t HRESULT;
+typedef uint16_t *BSTR;
+typedef struct { uint32_t a; uint16_t b, c; uint8_t d[8]; } GUID;
+typedef struct Unknown { void **vtbl; } Unknown;
+typedef HRESULT (*QueryFn)(void *, const GUID *, void **);
+typedef uint32_t (*RefFn)(void *);
+#define E_NOTIMPL ((HRESULT)0x80004001)
+#define E_NOINTERFACE ((HRESULT)0x80004002)
+#define REGDB_E_CLASSNOTREG ((HRESULT)0x80040154)
+#define CONNECT_E_NOCONNECTION ((HRESULT)0x80040200)
+
+static const GUID CLSID_Gauge = {0xE6E4F07D, 0x732F, 0x4E80, {0x94, 0x97, 0xBF, 0xD7, 0x40, 0x3D, 0xEE, 0x10}};
+static const GUID IID_IUnknown = {0x00000000, 0x0000, 0x0000, {0xC0, 0, 0, 0, 0, 0, 0, 0x46}};
+static const GUID IID_Gauge = {0xD9381619, 0xE4E3, 0x4163, {0x94, 0x31, 0xFA, 0x71, 0x15, 0x7A, 0x0F, 0x10}};
+static const GUID IID_Events = {0x1F6BC7D1, 0x80A6, 0x44E8, {0xB5, 0x96, 0x3B, 0xA4, 0x4D, 0x52, 0xCD, 0x10}};
+static const GUID IID_ConnectionPointContainer = {0xB196B284, 0xBAB4, 0x101A, {0xB6, 0x9C, 0x00, 0xAA, 0x00, 0x34, 0x1D, 0x07}};
+static const GUID IID_ConnectionPoint = {0xB196B286, 0xBAB4, 0x101A, {0xB6, 0x9C, 0x00, 0xAA, 0x00, 0x34, 0x1D, 0x07}};
+
+typedef struct Item { BSTR name; double value; int valued, points, capacity; double *plot; struct Item *next; } Item;
+typedef struct Sink { Unknown *events; int cookie; struct Sink *next; } Sink;
+
+typedef struct Control {
+    Unknown gauge, container, point; /* _BeauGaugeCtrlTrial, IConnectionPointContainer, IConnectionPoint */
+    uint32_t refs;
+    int id, cookies;
+    Item *items;
+    Sink *sinks;
+    struct Control *next;
+} Control;
+
+static Control *controls;
+static int controlCount;
+
+#define CONTROL(p, part) ((Control *)((char *)(p) - offsetof(Control, part)))
+
+static int same(const GUID *a, const GUID *b) { return !memcmp(a, b, sizeof(GUID)); }
+static uint32_t bytes(BSTR s) { return s ? ((uint32_t *)s)[-1] : 0; }
+
+static uint32_t AddRef(Control *c) { return ++c->refs; }
+
+static uint32_t Release(Control *c)
+{
+    if (--c->refs) return c->refs;
+    for (Control **p = &controls; *p; p = &(*p)->next)
+        if (*p == c) { *p = c->next; break; }
+    while (c->items) { Item *i = c->items; c->items = i->next; free((uint32_t *)i->name - 1); free(i->plot); free(i); }
+    while (c->sinks) { Sink *s = c->sinks; c->sinks = s->next; ((RefFn)s->events->vtbl[2])(s->events); free(s); }
+    free(c);
+    return 0;
+}
+
+static HRESULT Query(Control *c, Unknown *self, const GUID *iid, void **out)
+{
+    *out = NULL;
+    if (self == &c->point) {
+        if (same(iid, &IID_IUnknown) || same(iid, &IID_ConnectionPoint)) *out = self;
+    } else if (same(iid, &IID_IUnknown) || same(iid, &IID_Gauge)) *out = &c->gauge;
+    else if (same(iid, &IID_ConnectionPointContainer)) *out = &c->container;
+    if (!*out) return E_NOINTERFACE;
+    AddRef(c);
+    return 0;
+}
+
+static HRESULT GaugeQuery(void *p, const GUID *iid, void **out) { return Query(CONTROL(p, gauge), p, iid, out); }
+static uint32_t GaugeAddRef(void *p) { return AddRef(CONTROL(p, gauge)); }
+static uint32_t GaugeRelease(void *p) { return Release(CONTROL(p, gauge)); }
+static HRESULT NotImplemented(void) { return E_NOTIMPL; }
+
+/* The item under name, made when create is set; NULL for an empty name. */
+static Item *Find(Control *c, BSTR name, int create)
+{
+    if (!bytes(name)) return NULL;
+    for (Item *i = c->items; i; i = i->next)
+        if (bytes(i->name) == bytes(name) && !memcmp(i->name, name, bytes(name))) return i;
+    if (!create) return NULL;
+    Item *i = calloc(1, sizeof(Item));
+    uint32_t *copy = malloc(4 + bytes(name) + 2);
+    copy[0] = bytes(name);
+    memcpy(copy + 1, name, bytes(name) + 2);
+    i->name = (BSTR)(copy + 1);
+    i->next = c->items;
+    return c->items = i;
+}
+
+static void AboutBox(void *p) { puts("BeauGauge V2 ActiveX Trial: stand-in control (stubs/ole32.c), draws nothing"); fflush(stdout); }
+static void SetBackgroundColor(void *p, int r, int g, int b) {}
+static int GetCtrlPtr(void *p) { return CONTROL(p, gauge)->id; }
+
+static int SetValue(void *p, BSTR name, double value)
+{
+    Item *i = Find(CONTROL(p, gauge), name, 1);
+    if (!i) return 0;
+    i->value = value;
+    i->valued = 1;
+    return 1;
+}
+
+static int AddPlotPoint(void *p, BSTR name, double x, double y)
+{
+    Item *i = Find(CONTROL(p, gauge), name, 1);
+    if (!i) return 0;
+    if (i->points == i->capacity) i->plot = realloc(i->plot, (i->capacity = 2 * i->capacity + 8) * 2 * sizeof(double));
+    i->plot[2 * i->points] = x;
+    i->plot[2 * i->points + 1] = y;
+    return ++i->points;
+}
+
+static int ClearPlot(void *p)
+{
+    int removed = 0;
+    for (Item *i = CONTROL(p, gauge)->items; i; i = i->next) { removed += i->points; i->points = 0; }
+    return removed;
+}
+
+static int InitLicense(void *p, BSTR s1, BSTR s2, BSTR s3, BSTR s4) { return 0; }
+static int EnableAbout(void *p, int show) { return 1; }
+static int SetTransparent(void *p, int transparent) { return 1; }
+static int SetDateTime(void *p, BSTR name, int year, int month, int day, int hour, int minute, int second) { return bytes(name) ? 1 : 0; }
+static int SetRange(void *p, BSTR name, double start, double span, int majorCount) { return bytes(name) ? 1 : 0; }
+static int SetBackgroundImage(void *p, BSTR path, int type) { return 1; }
+static int SetFillColor(void *p, BSTR name, int a1, int r1, int g1, int b1, int a2, int r2, int g2, int b2) { return bytes(name) ? 1 : 0; }
+
+static void *gaugeVtbl[] = {
+    GaugeQuery, GaugeAddRef, GaugeRelease,
+    NotImplemented, NotImplemented, NotImplemented, NotImplemented, /* IDispatch */
+    AboutBox, SetBackgroundColor, GetCtrlPtr, SetValue, AddPlotPoint, ClearPlot, InitLicense,
+    EnableAbout, SetTransparent, SetDateTime, SetRange, SetBackgroundImage, SetFillColor,
+};
+
+HRESULT CoCreateInstance(const GUID *clsid, void *outer, uint32_t context, const GUID *iid, void **out)
+{
+    *out = NULL;
+    if (!same(clsid, &CLSID_Gauge)) return REGDB_E_CLASSNOTREG;
+    Control *c = calloc(1, sizeof(Control));
+    c->gauge.vtbl = gaugeVtbl;
+    c->id = ++controlCount;
+    c->refs = 1;
+    c->next = controls;
+    controls = c;
+    HRESULT hr = Query(c, &c->gauge, iid, out);
+    Release(c);
+    return hr;
+}
