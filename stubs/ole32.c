@@ -101,8 +101,11 @@ static int SetValue(void *p, BSTR name, double value)
 {
     Item *i = Find(CONTROL(p, gauge), name, 1);
     if (!i) return 0;
+    int changed = !i->valued || i->value != value;
     i->value = value;
     i->valued = 1;
+    for (Sink *s = CONTROL(p, gauge)->sinks; changed && s; s = s->next) /* ValueChanged */
+        ((HRESULT (*)(void *, BSTR, double))s->events->vtbl[7])(s->events, i->name, value);
     return 1;
 }
 
@@ -138,12 +141,67 @@ static void *gaugeVtbl[] = {
     EnableAbout, SetTransparent, SetDateTime, SetRange, SetBackgroundImage, SetFillColor,
 };
 
+static HRESULT ContainerQuery(void *p, const GUID *iid, void **out) { return Query(CONTROL(p, container), p, iid, out); }
+static uint32_t ContainerAddRef(void *p) { return AddRef(CONTROL(p, container)); }
+static uint32_t ContainerRelease(void *p) { return Release(CONTROL(p, container)); }
+
+static HRESULT FindConnectionPoint(void *p, const GUID *iid, void **out)
+{
+    *out = NULL;
+    if (!same(iid, &IID_Events)) return CONNECT_E_NOCONNECTION;
+    Control *c = CONTROL(p, container);
+    return Query(c, &c->point, &IID_ConnectionPoint, out);
+}
+
+static void *containerVtbl[] = { ContainerQuery, ContainerAddRef, ContainerRelease, NotImplemented, FindConnectionPoint };
+
+static HRESULT PointQuery(void *p, const GUID *iid, void **out) { return Query(CONTROL(p, point), p, iid, out); }
+static uint32_t PointAddRef(void *p) { return AddRef(CONTROL(p, point)); }
+static uint32_t PointRelease(void *p) { return Release(CONTROL(p, point)); }
+
+static HRESULT Advise(void *p, Unknown *sink, int *cookie)
+{
+    Control *c = CONTROL(p, point);
+    Sink *s = calloc(1, sizeof(Sink)), **end = &c->sinks;
+    HRESULT hr = ((QueryFn)sink->vtbl[0])(sink, &IID_Events, (void **)&s->events);
+    if (hr) { free(s); return hr; }
+    s->cookie = *cookie = ++c->cookies;
+    while (*end) end = &(*end)->next;
+    *end = s;
+    return 0;
+}
+
+static HRESULT Unadvise(void *p, int cookie)
+{
+    for (Sink **s = &CONTROL(p, point)->sinks; *s; s = &(*s)->next)
+        if ((*s)->cookie == cookie) {
+            Sink *gone = *s;
+            *s = gone->next;
+            ((RefFn)gone->events->vtbl[2])(gone->events);
+            free(gone);
+            return 0;
+        }
+    return CONNECT_E_NOCONNECTION;
+}
+
+static void *pointVtbl[] = { PointQuery, PointAddRef, PointRelease, NotImplemented, NotImplemented, Advise, Unadvise, NotImplemented };
+
+/* Stands in for the mouse: a right click at (x, y) on the control whose GetCtrlPtr() is ctrl. */
+void RightClick(int ctrl, int x, int y)
+{
+    for (Control *c = controls; c; c = c->next)
+        for (Sink *s = c->sinks; c->id == ctrl && s; s = s->next)
+            ((HRESULT (*)(void *, int, int))s->events->vtbl[8])(s->events, x, y);
+}
+
 HRESULT CoCreateInstance(const GUID *clsid, void *outer, uint32_t context, const GUID *iid, void **out)
 {
     *out = NULL;
     if (!same(clsid, &CLSID_Gauge)) return REGDB_E_CLASSNOTREG;
     Control *c = calloc(1, sizeof(Control));
     c->gauge.vtbl = gaugeVtbl;
+    c->container.vtbl = containerVtbl;
+    c->point.vtbl = pointVtbl;
     c->id = ++controlCount;
     c->refs = 1;
     c->next = controls;
