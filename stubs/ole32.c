@@ -77,13 +77,12 @@ static uint32_t GaugeAddRef(void *p) { return AddRef(CONTROL(p, gauge)); }
 static uint32_t GaugeRelease(void *p) { return Release(CONTROL(p, gauge)); }
 static HRESULT NotImplemented(void) { return E_NOTIMPL; }
 
-/* The item under name, made when create is set; NULL for an empty name. */
-static Item *Find(Control *c, BSTR name, int create)
+/* The item under name, made if new; NULL for an empty name. */
+static Item *Find(Control *c, BSTR name)
 {
     if (!bytes(name)) return NULL;
     for (Item *i = c->items; i; i = i->next)
         if (bytes(i->name) == bytes(name) && !memcmp(i->name, name, bytes(name))) return i;
-    if (!create) return NULL;
     Item *i = calloc(1, sizeof(Item));
     uint32_t *copy = malloc(4 + bytes(name) + 2);
     copy[0] = bytes(name);
@@ -99,7 +98,7 @@ static int GetCtrlPtr(void *p) { return CONTROL(p, gauge)->id; }
 
 static int SetValue(void *p, BSTR name, double value)
 {
-    Item *i = Find(CONTROL(p, gauge), name, 1);
+    Item *i = Find(CONTROL(p, gauge), name);
     if (!i) return 0;
     int changed = !i->valued || i->value != value;
     i->value = value;
@@ -111,7 +110,7 @@ static int SetValue(void *p, BSTR name, double value)
 
 static int AddPlotPoint(void *p, BSTR name, double x, double y)
 {
-    Item *i = Find(CONTROL(p, gauge), name, 1);
+    Item *i = Find(CONTROL(p, gauge), name);
     if (!i) return 0;
     if (i->points == i->capacity) i->plot = realloc(i->plot, (i->capacity = 2 * i->capacity + 8) * 2 * sizeof(double));
     i->plot[2 * i->points] = x;
