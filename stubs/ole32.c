@@ -3,7 +3,6 @@
  * nothing: it keeps the gauge's named items, their values and plots, and fires the
  * control's events to the sinks advised on its connection point. It grants no licence.
  * Build: gcc -shared -fPIC -o stubs/libole32.so stubs/ole32.c */
-#include <stddef.h>
 #include <stdint.h>
 #include <stdio.h>
 #include <stdlib.h>
@@ -13,6 +12,7 @@ typedef int32_t HRESULT;
 typedef uint16_t *BSTR;
 typedef struct { uint32_t a; uint16_t b, c; uint8_t d[8]; } GUID;
 typedef struct Unknown { void **vtbl; } Unknown;
+typedef struct Part { void **vtbl; struct Control *control; } Part; /* one of the control's interfaces */
 typedef HRESULT (*QueryFn)(void *, const GUID *, void **);
 typedef uint32_t (*RefFn)(void *);
 #define E_NOTIMPL ((HRESULT)0x80004001)
@@ -31,7 +31,7 @@ typedef struct Item { BSTR name; double value; int valued, points, capacity; dou
 typedef struct Sink { Unknown *events; int cookie; struct Sink *next; } Sink;
 
 typedef struct Control {
-    Unknown gauge, container, point; /* _BeauGaugeCtrlTrial, IConnectionPointContainer, IConnectionPoint */
+    Part gauge, container, point; /* _BeauGaugeCtrlTrial, IConnectionPointContainer, IConnectionPoint */
     uint32_t refs;
     int id, cookies;
     Item *items;
@@ -42,39 +42,36 @@ typedef struct Control {
 static Control *controls;
 static int controlCount;
 
-#define CONTROL(p, part) ((Control *)((char *)(p) - offsetof(Control, part)))
-
 static int same(const GUID *a, const GUID *b) { return !memcmp(a, b, sizeof(GUID)); }
 static uint32_t bytes(BSTR s) { return s ? ((uint32_t *)s)[-1] : 0; }
 
-static uint32_t AddRef(Control *c) { return ++c->refs; }
+static uint32_t AddRef(Part *p) { return ++p->control->refs; }
 
-static uint32_t Release(Control *c)
+static uint32_t Release(Part *p)
 {
+    Control *c = p->control;
     if (--c->refs) return c->refs;
-    for (Control **p = &controls; *p; p = &(*p)->next)
-        if (*p == c) { *p = c->next; break; }
+    for (Control **at = &controls; *at; at = &(*at)->next)
+        if (*at == c) { *at = c->next; break; }
     while (c->items) { Item *i = c->items; c->items = i->next; free((uint32_t *)i->name - 1); free(i->plot); free(i); }
     while (c->sinks) { Sink *s = c->sinks; c->sinks = s->next; ((RefFn)s->events->vtbl[2])(s->events); free(s); }
     free(c);
     return 0;
 }
 
-static HRESULT Query(Control *c, Unknown *self, const GUID *iid, void **out)
+static HRESULT Query(Part *self, const GUID *iid, void **out)
 {
+    Control *c = self->control;
     *out = NULL;
     if (self == &c->point) {
         if (same(iid, &IID_IUnknown) || same(iid, &IID_ConnectionPoint)) *out = self;
     } else if (same(iid, &IID_IUnknown) || same(iid, &IID_Gauge)) *out = &c->gauge;
     else if (same(iid, &IID_ConnectionPointContainer)) *out = &c->container;
     if (!*out) return E_NOINTERFACE;
-    AddRef(c);
+    AddRef(self);
     return 0;
 }
 
-static HRESULT GaugeQuery(void *p, const GUID *iid, void **out) { return Query(CONTROL(p, gauge), p, iid, out); }
-static uint32_t GaugeAddRef(void *p) { return AddRef(CONTROL(p, gauge)); }
-static uint32_t GaugeRelease(void *p) { return Release(CONTROL(p, gauge)); }
 static HRESULT NotImplemented(void) { return E_NOTIMPL; }
 
 /* The item under name, made if new; NULL for an empty name. */
@@ -92,25 +89,25 @@ static Item *Find(Control *c, BSTR name)
     return c->items = i;
 }
 
-static void AboutBox(void *p) { puts("BeauGauge V2 ActiveX Trial: stand-in control (stubs/ole32.c), draws nothing"); fflush(stdout); }
-static void SetBackgroundColor(void *p, int r, int g, int b) {}
-static int GetCtrlPtr(void *p) { return CONTROL(p, gauge)->id; }
+static void AboutBox(Part *p) { puts("BeauGauge V2 ActiveX Trial: stand-in control (stubs/ole32.c), draws nothing"); fflush(stdout); }
+static void SetBackgroundColor(Part *p, int r, int g, int b) {}
+static int GetCtrlPtr(Part *p) { return p->control->id; }
 
-static int SetValue(void *p, BSTR name, double value)
+static int SetValue(Part *p, BSTR name, double value)
 {
-    Item *i = Find(CONTROL(p, gauge), name);
+    Item *i = Find(p->control, name);
     if (!i) return 0;
     int changed = !i->valued || i->value != value;
     i->value = value;
     i->valued = 1;
-    for (Sink *s = CONTROL(p, gauge)->sinks; changed && s; s = s->next) /* ValueChanged */
+    for (Sink *s = p->control->sinks; changed && s; s = s->next) /* ValueChanged */
         ((HRESULT (*)(void *, BSTR, double))s->events->vtbl[7])(s->events, i->name, value);
     return 1;
 }
 
-static int AddPlotPoint(void *p, BSTR name, double x, double y)
+static int AddPlotPoint(Part *p, BSTR name, double x, double y)
 {
-    Item *i = Find(CONTROL(p, gauge), name);
+    Item *i = Find(p->control, name);
     if (!i) return 0;
     if (i->points == i->capacity) i->plot = realloc(i->plot, (i->capacity = 2 * i->capacity + 8) * 2 * sizeof(double));
     i->plot[2 * i->points] = x;
@@ -118,49 +115,40 @@ static int AddPlotPoint(void *p, BSTR name, double x, double y)
     return ++i->points;
 }
 
-static int ClearPlot(void *p)
+static int ClearPlot(Part *p)
 {
     int removed = 0;
-    for (Item *i = CONTROL(p, gauge)->items; i; i = i->next) { removed += i->points; i->points = 0; }
+    for (Item *i = p->control->items; i; i = i->next) { removed += i->points; i->points = 0; }
     return removed;
 }
 
-static int InitLicense(void *p, BSTR s1, BSTR s2, BSTR s3, BSTR s4) { return 0; }
-static int EnableAbout(void *p, int show) { return 1; }
-static int SetTransparent(void *p, int transparent) { return 1; }
-static int SetDateTime(void *p, BSTR name, int year, int month, int day, int hour, int minute, int second) { return bytes(name) ? 1 : 0; }
-static int SetRange(void *p, BSTR name, double start, double span, int majorCount) { return bytes(name) ? 1 : 0; }
-static int SetBackgroundImage(void *p, BSTR path, int type) { return 1; }
-static int SetFillColor(void *p, BSTR name, int a1, int r1, int g1, int b1, int a2, int r2, int g2, int b2) { return bytes(name) ? 1 : 0; }
+static int InitLicense(Part *p, BSTR s1, BSTR s2, BSTR s3, BSTR s4) { return 0; }
+static int EnableAbout(Part *p, int show) { return 1; }
+static int SetTransparent(Part *p, int transparent) { return 1; }
+static int SetDateTime(Part *p, BSTR name, int year, int month, int day, int hour, int minute, int second) { return bytes(name) ? 1 : 0; }
+static int SetRange(Part *p, BSTR name, double start, double span, int majorCount) { return bytes(name) ? 1 : 0; }
+static int SetBackgroundImage(Part *p, BSTR path, int type) { return 1; }
+static int SetFillColor(Part *p, BSTR name, int a1, int r1, int g1, int b1, int a2, int r2, int g2, int b2) { return bytes(name) ? 1 : 0; }
 
 static void *gaugeVtbl[] = {
-    GaugeQuery, GaugeAddRef, GaugeRelease,
+    Query, AddRef, Release,
     NotImplemented, NotImplemented, NotImplemented, NotImplemented, /* IDispatch */
     AboutBox, SetBackgroundColor, GetCtrlPtr, SetValue, AddPlotPoint, ClearPlot, InitLicense,
     EnableAbout, SetTransparent, SetDateTime, SetRange, SetBackgroundImage, SetFillColor,
 };
 
-static HRESULT ContainerQuery(void *p, const GUID *iid, void **out) { return Query(CONTROL(p, container), p, iid, out); }
-static uint32_t ContainerAddRef(void *p) { return AddRef(CONTROL(p, container)); }
-static uint32_t ContainerRelease(void *p) { return Release(CONTROL(p, container)); }
-
-static HRESULT FindConnectionPoint(void *p, const GUID *iid, void **out)
+static HRESULT FindConnectionPoint(Part *p, const GUID *iid, void **out)
 {
     *out = NULL;
     if (!same(iid, &IID_Events)) return CONNECT_E_NOCONNECTION;
-    Control *c = CONTROL(p, container);
-    return Query(c, &c->point, &IID_ConnectionPoint, out);
+    return Query(&p->control->point, &IID_ConnectionPoint, out);
 }
 
-static void *containerVtbl[] = { ContainerQuery, ContainerAddRef, ContainerRelease, NotImplemented, FindConnectionPoint };
+static void *containerVtbl[] = { Query, AddRef, Release, NotImplemented, FindConnectionPoint };
 
-static HRESULT PointQuery(void *p, const GUID *iid, void **out) { return Query(CONTROL(p, point), p, iid, out); }
-static uint32_t PointAddRef(void *p) { return AddRef(CONTROL(p, point)); }
-static uint32_t PointRelease(void *p) { return Release(CONTROL(p, point)); }
-
-static HRESULT Advise(void *p, Unknown *sink, int *cookie)
+static HRESULT Advise(Part *p, Unknown *sink, int *cookie)
 {
-    Control *c = CONTROL(p, point);
+    Control *c = p->control;
     Sink *s = calloc(1, sizeof(Sink)), **end = &c->sinks;
     HRESULT hr = ((QueryFn)sink->vtbl[0])(sink, &IID_Events, (void **)&s->events);
     if (hr) { free(s); return hr; }
@@ -170,9 +158,9 @@ static HRESULT Advise(void *p, Unknown *sink, int *cookie)
     return 0;
 }
 
-static HRESULT Unadvise(void *p, int cookie)
+static HRESULT Unadvise(Part *p, int cookie)
 {
-    for (Sink **s = &CONTROL(p, point)->sinks; *s; s = &(*s)->next)
+    for (Sink **s = &p->control->sinks; *s; s = &(*s)->next)
         if ((*s)->cookie == cookie) {
             Sink *gone = *s;
             *s = gone->next;
@@ -183,7 +171,7 @@ static HRESULT Unadvise(void *p, int cookie)
     return CONNECT_E_NOCONNECTION;
 }
 
-static void *pointVtbl[] = { PointQuery, PointAddRef, PointRelease, NotImplemented, NotImplemented, Advise, Unadvise, NotImplemented };
+static void *pointVtbl[] = { Query, AddRef, Release, NotImplemented, NotImplemented, Advise, Unadvise, NotImplemented };
 
 /* Stands in for the mouse: a right click at (x, y) on the control whose GetCtrlPtr() is ctrl. */
 void RightClick(int ctrl, int x, int y)
@@ -198,14 +186,14 @@ HRESULT CoCreateInstance(const GUID *clsid, void *outer, uint32_t context, const
     *out = NULL;
     if (!same(clsid, &CLSID_Gauge)) return REGDB_E_CLASSNOTREG;
     Control *c = calloc(1, sizeof(Control));
-    c->gauge.vtbl = gaugeVtbl;
-    c->container.vtbl = containerVtbl;
-    c->point.vtbl = pointVtbl;
+    c->gauge = (Part){gaugeVtbl, c};
+    c->container = (Part){containerVtbl, c};
+    c->point = (Part){pointVtbl, c};
     c->id = ++controlCount;
     c->refs = 1;
     c->next = controls;
     controls = c;
-    HRESULT hr = Query(c, &c->gauge, iid, out);
-    Release(c);
+    HRESULT hr = Query(&c->gauge, iid, out);
+    Release(&c->gauge);
     return hr;
 }
