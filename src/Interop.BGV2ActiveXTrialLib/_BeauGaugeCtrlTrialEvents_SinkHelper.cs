@@ -10,14 +10,14 @@ namespace BGV2ActiveXTrialLib
         public _BeauGaugeCtrlTrialEvents_RightClickedEventHandler m_RightClickedDelegate;
         public int m_dwCookie;
 
-        public void ValueChanged(string a, double b)
+        public void ValueChanged(string sName, double fValue)
         {
-            if (m_ValueChangedDelegate != null) m_ValueChangedDelegate(a, b);
+            if (m_ValueChangedDelegate != null) m_ValueChangedDelegate(sName, fValue);
         }
 
-        public void RightClicked(int a, int b)
+        public void RightClicked(int nX, int nY)
         {
-            if (m_RightClickedDelegate != null) m_RightClickedDelegate(a, b);
+            if (m_RightClickedDelegate != null) m_RightClickedDelegate(nX, nY);
         }
 
         internal _BeauGaugeCtrlTrialEvents_SinkHelper()
