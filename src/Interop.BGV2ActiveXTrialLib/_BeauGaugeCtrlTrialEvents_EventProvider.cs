@@ -14,8 +14,8 @@ namespace BGV2ActiveXTrialLib
         private void Init()
         {
             IConnectionPoint tmp = null;
-            Guid gEmpty = new Guid(new byte[] {0xD1,0xC7,0x6B,0x1F,0xA6,0x80,0xE8,0x44,0xB5,0x96,0x3B,0xA4,0x4D,0x52,0xCD,0x10});
-            m_ConnectionPointContainer.FindConnectionPoint(ref gEmpty,out tmp);
+            Guid eventsGuid = typeof(_BeauGaugeCtrlTrialEvents).GUID;
+            m_ConnectionPointContainer.FindConnectionPoint(ref eventsGuid,out tmp);
             m_ConnectionPoint = (IConnectionPoint)tmp;
             m_aEventSinkHelpers = new ArrayList();
         }
