@@ -13,10 +13,8 @@ namespace BGV2ActiveXTrialLib
 
         private void Init()
         {
-            IConnectionPoint tmp = null;
             Guid eventsGuid = typeof(_BeauGaugeCtrlTrialEvents).GUID;
-            m_ConnectionPointContainer.FindConnectionPoint(ref eventsGuid,out tmp);
-            m_ConnectionPoint = (IConnectionPoint)tmp;
+            m_ConnectionPointContainer.FindConnectionPoint(ref eventsGuid,out m_ConnectionPoint);
             m_aEventSinkHelpers = new ArrayList();
         }
 
@@ -26,9 +24,7 @@ namespace BGV2ActiveXTrialLib
             {
                 if(null == m_ConnectionPoint) Init();
                 _BeauGaugeCtrlTrialEvents_SinkHelper sinkHelper = new _BeauGaugeCtrlTrialEvents_SinkHelper();
-                int cookie = 0;
-                m_ConnectionPoint.Advise(sinkHelper,out cookie);
-                sinkHelper.m_dwCookie = cookie;
+                m_ConnectionPoint.Advise(sinkHelper,out sinkHelper.m_dwCookie);
                 sinkHelper.m_ValueChangedDelegate = Handler;
                 m_aEventSinkHelpers.Add(sinkHelper);
             }
@@ -39,7 +35,7 @@ namespace BGV2ActiveXTrialLib
             lock(this)
             {
                 if(null == m_aEventSinkHelpers) return;
-                int helperCount = (int)m_aEventSinkHelpers.Count;
+                int helperCount = m_aEventSinkHelpers.Count;
 
                 for(int i =0; i < helperCount; i++)
                 {
@@ -67,9 +63,7 @@ namespace BGV2ActiveXTrialLib
             {
                 if(null == m_ConnectionPoint) Init();
                 _BeauGaugeCtrlTrialEvents_SinkHelper sinkHelper = new _BeauGaugeCtrlTrialEvents_SinkHelper();
-                int cookie = 0;
-                m_ConnectionPoint.Advise(sinkHelper,out cookie);
-                sinkHelper.m_dwCookie = cookie;
+                m_ConnectionPoint.Advise(sinkHelper,out sinkHelper.m_dwCookie);
                 sinkHelper.m_RightClickedDelegate = Handler;
                 m_aEventSinkHelpers.Add(sinkHelper);
             }
@@ -80,7 +74,7 @@ namespace BGV2ActiveXTrialLib
             lock(this)
             {
                 if(null == m_aEventSinkHelpers) return;
-                int helperCount = (int)m_aEventSinkHelpers.Count;
+                int helperCount = m_aEventSinkHelpers.Count;
 
                 for(int i =0; i < helperCount; i++)
                 {
