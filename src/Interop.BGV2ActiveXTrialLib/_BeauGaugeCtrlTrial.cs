@@ -5,7 +5,6 @@ using System.Runtime.InteropServices;
 #pragma warning disable 1591
 
 namespace BGV2ActiveXTrialLib {
-    using System.Runtime.InteropServices;
     
     
     [ComImport]

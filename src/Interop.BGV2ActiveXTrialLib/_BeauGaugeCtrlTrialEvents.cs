@@ -6,7 +6,6 @@ using System.Runtime.InteropServices.ComTypes;
 #pragma warning disable 1591
 
 namespace BGV2ActiveXTrialLib {
-    using System.Runtime.InteropServices;
     
     [ComVisible(false)]
     public delegate void _BeauGaugeCtrlTrialEvents_ValueChangedEventHandler([MarshalAs(UnmanagedType.BStr)] string sName, double fValue);
